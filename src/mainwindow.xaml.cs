@@ -905,6 +905,7 @@ namespace Region
             SurveyMaster newSMS = new SurveyMaster();
             newSMS.InitializedConnectedMice();
             MPMouseDevice = e.DeviceInfo.DeviceVisual;
+            MouseDevice = e.DeviceInfo;
 
             HandleMouseArrival(e);
             ResetMouse();
@@ -941,7 +942,6 @@ namespace Region
             MultipointSdk.Instance.DeviceArrivalEvent += new EventHandler<DeviceNotifyEventArgs>(MultipointObject_DeviceArrivalEvent);
            MultipointSdk.Instance.DeviceRemoveCompleteEvent += new EventHandler<DeviceNotifyEventArgs>(MultipointObject_DeviceRemovalEvent);
            
-            this.KeyDown += new KeyEventHandler(KeyDown_Event);
        
             SurveyMaster newSM = new SurveyMaster();
             newSM.InitializedConnectedMice();
