@@ -2,7 +2,6 @@
 // of the system mouse is a multipoint click of its one device.
 using System.Windows;
 using System.Windows.Controls;
-using Microsoft.Multipoint.Sdk;
 
 namespace Microsoft.Multipoint.Sdk.Controls
 {
