@@ -101,7 +101,7 @@ namespace Region
         public int numberOfHappy = 0, numberOfThinking = 0, numberOfAngry = 0;
         /// <summary>
         /// id and current hold the device last seen by a mouse move or an answer click. The rating
-        /// handler reports current in its status line.
+        /// handler sets current to the mouse that pressed the face and reports it in its status line.
         /// </summary>
         public int id = 0;
         public RoutedEvent test { get; set; }
@@ -480,6 +480,7 @@ namespace Region
         /// </summary>
         private void smileyButton_Click(object sender, RoutedEventArgs e)
         {
+            current = ((MultipointMouseEventArgs)e).DeviceInfo.DeviceId;
             if (rectangle7.Visibility == System.Windows.Visibility.Visible)
             {
                 if (smileyBtn4.IsMMousePressed && startBtnState2 != 0)
@@ -498,8 +499,7 @@ namespace Region
                     smileyBtn5.IsEnabled = false;
                     smileyBtn6.Visibility = Visibility.Hidden;
                     smileyBtn6.IsEnabled = false;
-                    // current names the device stored by the most recent move or answer click from
-                    // any mouse.
+                    // current names the mouse that pressed this face.
                     statustextbox.Text += "Mouse ID:" + current + " has finished answering the feedback questions\n";
                     image2.Visibility = Visibility.Visible;
 
@@ -912,7 +912,8 @@ namespace Region
         }
         /// <summary>
         /// On removal every panel is hidden. The panels whose mice are still attached reappear as
-        /// those mice move, and tallies and counters are kept.
+        /// those mice move, with the answer buttons of a survey in progress, and tallies and
+        /// counters are kept.
         /// </summary>
         private void MultipointObject_DeviceRemovalEvent(object sender, DeviceNotifyEventArgs e)
         {
@@ -1260,7 +1261,7 @@ namespace Region
              {
                  // The columns are the question text followed by the yes, no and undecided counts
                  // for the same slot.
-                 ss.AppendLine(string.Join(delimiter, ssQuestions[i], numberOfYes[i], numberOfNo[i], numberOfUndecided[i]));
+                 ss.AppendLine(string.Join(delimiter, "\"" + ssQuestions[i].Replace("\"", "\"\"") + "\"", numberOfYes[i], numberOfNo[i], numberOfUndecided[i]));
              }
 
              ss.AppendLine(string.Join(delimiter, "Number of Happy", numberOfHappy));
@@ -1342,9 +1343,14 @@ namespace Region
                             topLeft = wm.rectangle1.PointToScreen(new Point(0, 0));
                             bounds = new Rect(topLeft.X, topLeft.Y, wm.rectangle1.ActualWidth, wm.rectangle1.ActualHeight);
 
-                            // This is where a panel first appears. Elsewhere a rectangle is set
-                            // visible only when it already is.
-                            rectangle1.Visibility = Visibility.Visible;
+                            // This is where a panel first appears, or reappears after a removal
+                            // with the answer buttons of a survey in progress. Elsewhere a
+                            // rectangle is set visible only when it already is.
+                            if (rectangle1.Visibility != Visibility.Visible)
+                            {
+                                rectangle1.Visibility = Visibility.Visible;
+                                ShowRectangleAndButtons(current);
+                            }
                         }
 
                         else if (id == 1)
@@ -1352,7 +1358,11 @@ namespace Region
                             topLeft = wm.rectangle7.PointToScreen(new Point(0, 0));
                             bounds = new Rect(topLeft.X, topLeft.Y, wm.rectangle7.ActualWidth, wm.rectangle7.ActualHeight);
 
-                            rectangle7.Visibility = Visibility.Visible;
+                            if (rectangle7.Visibility != Visibility.Visible)
+                            {
+                                rectangle7.Visibility = Visibility.Visible;
+                                ShowRectangleAndButtons(current);
+                            }
                         }
 
 
@@ -1361,7 +1371,11 @@ namespace Region
                             topLeft = wm.rectangle3.PointToScreen(new Point(0, 0));
                             bounds = new Rect(topLeft.X, topLeft.Y, wm.rectangle3.ActualWidth, wm.rectangle3.ActualHeight);
 
-                            rectangle3.Visibility = Visibility.Visible;
+                            if (rectangle3.Visibility != Visibility.Visible)
+                            {
+                                rectangle3.Visibility = Visibility.Visible;
+                                ShowRectangleAndButtons(current);
+                            }
                         }
 
                         else if (id == 3)
@@ -1369,7 +1383,11 @@ namespace Region
                             topLeft = wm.rectangle2.PointToScreen(new Point(0, 0));
                             bounds = new Rect(topLeft.X, topLeft.Y, wm.rectangle2.ActualWidth, wm.rectangle2.ActualHeight);
 
-                            rectangle2.Visibility = Visibility.Visible;
+                            if (rectangle2.Visibility != Visibility.Visible)
+                            {
+                                rectangle2.Visibility = Visibility.Visible;
+                                ShowRectangleAndButtons(current);
+                            }
                         }
 
                         else if (id == 4)
@@ -1377,7 +1395,11 @@ namespace Region
                             topLeft = wm.rectangle4.PointToScreen(new Point(0, 0));
                             bounds = new Rect(topLeft.X, topLeft.Y, wm.rectangle4.ActualWidth, wm.rectangle4.ActualHeight);
 
-                            rectangle4.Visibility = Visibility.Visible;
+                            if (rectangle4.Visibility != Visibility.Visible)
+                            {
+                                rectangle4.Visibility = Visibility.Visible;
+                                ShowRectangleAndButtons(current);
+                            }
                         }
 
                         else if (id == 5)
@@ -1385,7 +1407,11 @@ namespace Region
                             topLeft = wm.rectangle5.PointToScreen(new Point(0, 0));
                             bounds = new Rect(topLeft.X, topLeft.Y, wm.rectangle5.ActualWidth, wm.rectangle5.ActualHeight);
 
-                            rectangle5.Visibility = Visibility.Visible;
+                            if (rectangle5.Visibility != Visibility.Visible)
+                            {
+                                rectangle5.Visibility = Visibility.Visible;
+                                ShowRectangleAndButtons(current);
+                            }
                         }
 
 
