@@ -110,7 +110,6 @@ namespace Region
         private void mpButton_Click(object sender, RoutedEventArgs e)
         {
             SurveyMaster newSM = new SurveyMaster();
-            MultipointButton test = (MultipointButton)sender;
             // When the args are not MultipointMouseEventArgs this is null. Its first use below
             // then throws into the NullReferenceException catch, so nothing is counted.
             MultipointMouseEventArgs eMultipoint = e as MultipointMouseEventArgs;
